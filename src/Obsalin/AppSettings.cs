@@ -1,0 +1,47 @@
+using Newtonsoft.Json;
+
+namespace Obsalin
+{
+	public class AppSettings
+	{
+		public string PhoneFormat { get; set; }
+
+		public string FilterPhoneInitial { get; set; }
+
+		public string Username { get; set; }
+
+		public string Password { get; set; }
+
+		public bool IsSaveOnlyHasPhone { get; set; }
+
+		public int IntervalListMin { get; set; }
+
+		public int IntervalListMax { get; set; }
+
+		public int IntervalNextPageMin { get; set; }
+
+		public int IntervalNextPageMax { get; set; }
+
+		public int IntervalDetailMin { get; set; }
+
+		public int IntervalDetailMax { get; set; }
+
+		public string FilterUrls { get; set; }
+
+		public AppSettings()
+		{
+			this.PhoneFormat = Module1.SERT("\u1CFB᳘\u1CC9᳁᳆ᲈᲀᲃᲛᲜᲁ", 320674984);
+			this.FilterPhoneInitial = Module1.SERT("", 673855672);
+			this.Username = string.Empty;
+			this.Password = string.Empty;
+			this.IsSaveOnlyHasPhone = false;
+			this.IntervalListMin = 1;
+			this.IntervalListMax = 5;
+			this.IntervalNextPageMin = 1;
+			this.IntervalNextPageMax = 5;
+			this.IntervalDetailMin = 1;
+			this.IntervalDetailMax = 5;
+			this.FilterUrls = Module1.SERT("", 1107534721);
+		}
+	}
+}
