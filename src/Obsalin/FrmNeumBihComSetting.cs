@@ -1,5 +1,6 @@
 namespace Obsalin
 {
+    using Obsalin.Shared;
     using Sunny.UI;
     using System;
     using System.ComponentModel;
@@ -123,7 +124,7 @@ namespace Obsalin
             this.LblOptions.Text = current.Options;
             this.IsSaveOnlyHasPhone.Text = current.IsSaveOnlyHasPhone;
             this.LblInterval.Text = current.Interval;
-            this.LblIntervalList.Text = current.GetDetail;
+            this.LblIntervalList.Text = current.GetList;
             this.LblIntervalNextPage.Text = current.NextPage;
             this.LblIntervalDetail.Text = current.GetDetail;
             this.LblSecond1.Text = current.Seconds;

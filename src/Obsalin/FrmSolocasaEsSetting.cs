@@ -1,6 +1,5 @@
 using Microsoft.Web.WebView2.Core;
 using Obsalin.Shared;
-using Obsalin.SolocasaEs;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -14,7 +14,7 @@ namespace Obsalin
 
 		public int id { get; set; }
 
-		public IndonetworkUserImages[] images { get; set; }
+		public ZooplaCoUkUserImages[] images { get; set; }
 
 		public bool is_banned { get; set; }
 
@@ -32,7 +32,7 @@ namespace Obsalin
 
 		public string phone { get; set; }
 
-		public IndonetworkShowroomAddress showroom_address { get; set; }
+		public ZooplaCoUkShowroomAddress showroom_address { get; set; }
 
 		public string verification_status { get; set; }
 	}
