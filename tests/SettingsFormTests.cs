@@ -65,7 +65,9 @@ namespace Obsalin.Tests
             var session = NewSession("solocasa.es");
             session.Cfg.IntervalListMax = 7;
             using (var form = Show("solocasa.es", session))
+            using (var closeErrorBox = new Timer { Interval = 100, Enabled = true })
             {
+                closeErrorBox.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f != form) { f.Close(); break; } };
                 Find<TextBox>(form, "IntervalListMin").Text = "x";
                 Find<TextBox>(form, "IntervalListMax").Text = "3";
                 Find<Button>(form, "btnOK").PerformClick();

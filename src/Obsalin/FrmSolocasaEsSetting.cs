@@ -1,3 +1,4 @@
+using Mapster;
 using Microsoft.Web.WebView2.Core;
 using Obsalin.Shared;
 using System;
@@ -88,6 +89,7 @@ namespace Obsalin
         private void btnOK_Click(object sender, EventArgs e)
         {
             int i = 0;
+            AppSettings saved = Session.Cfg.Adapt<AppSettings>();
             try
             {
                 Session.Cfg.PhoneFormat = PhoneFormat.Text;
@@ -113,11 +115,13 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
                 App.Debug($"FrmSolocasaEsSetting.OnSet({i}) # {ex.Message}", "ŽŒ Žœ Ž™ Žœ");
+                saved.Adapt(Session.Cfg);
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
