@@ -190,7 +190,7 @@ namespace Obsalin
             this.ClientSize = new System.Drawing.Size(560, 472);
             this.Controls.Add(this.Tab1);
             this.Name = "FrmNeumBihComSetting";
-            this.Load += new System.EventHandler(this.FrmZooplaCoUkSetting_Load);
+            this.Load += new System.EventHandler(this.FrmNeumBihComSetting_Load);
             this.Tab1.ResumeLayout(false);
             this.TabOptions.ResumeLayout(false);
             this.TabOptions.PerformLayout();
