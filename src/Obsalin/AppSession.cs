@@ -36,13 +36,13 @@ namespace Obsalin
             this.LastProcess = "";
             this.SearchKeyword = "";
             this.Category = "";
-            this.TargetLimit = Convert.ToInt32("10");
+            this.TargetLimit = 10;
             this.IsDebug = false;
             this.IsLoadImage = false;
             // Page and ScrollKe start at 1, while the insert, update and ignored counts start at
             // 0.
-            this.Page = Convert.ToInt32("1");
-            this.ScrollKe = Convert.ToInt32("1");
+            this.Page = 1;
+            this.ScrollKe = 1;
             this.IsProcessing = false;
             this.IsStopScroll = false;
             this.Cfg = cfg;
@@ -52,9 +52,9 @@ namespace Obsalin
             this.Logs = new List<Log>();
             this.ListIds = new List<string>();
             this.ListIdsStr = new List<string>();
-            this.JmlInsert = Convert.ToInt32("0");
-            this.JmlUpdate = Convert.ToInt32("0");
-            this.JmlIgnored = Convert.ToInt32("0");
+            this.JmlInsert = 0;
+            this.JmlUpdate = 0;
+            this.JmlIgnored = 0;
             // UTC. Within this class only SetData refreshes it, so counter changes leave it as is.
             this.LastUpdate = DateTime.UtcNow;
         }
