@@ -30,8 +30,8 @@ namespace Obsalin
 
 		public AppSettings()
 		{
-			this.PhoneFormat = Module1.SERT("\u1CFB᳘\u1CC9᳁᳆ᲈᲀᲃᲛᲜᲁ", 320674984);
-			this.FilterPhoneInitial = Module1.SERT("", 673855672);
+			this.PhoneFormat = Obfuscation.Decode("\u1CFB᳘\u1CC9᳁᳆ᲈᲀᲃᲛᲜᲁ", 320674984);
+			this.FilterPhoneInitial = Obfuscation.Decode("", 673855672);
 			this.Username = string.Empty;
 			this.Password = string.Empty;
 			this.IsSaveOnlyHasPhone = false;
@@ -41,7 +41,7 @@ namespace Obsalin
 			this.IntervalNextPageMax = 5;
 			this.IntervalDetailMin = 1;
 			this.IntervalDetailMax = 5;
-			this.FilterUrls = Module1.SERT("", 1107534721);
+			this.FilterUrls = Obfuscation.Decode("", 1107534721);
 		}
 	}
 }
